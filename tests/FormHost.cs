@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -13,7 +14,7 @@ using Xunit;
 namespace PhotosTool.Tests
 {
     /// <summary>
-    /// Shows frmPtool on a UI thread of its own, as Main does, and closes every MessageBox it
+    /// Shows frmPtool on a UI thread, as Main does, and closes every MessageBox it
     /// opens, keeping the box's text in Messages.
     /// </summary>
     internal class FormHost
@@ -21,29 +22,47 @@ namespace PhotosTool.Tests
         public frmPtool Form;
         public readonly List<string> Messages = new List<string>();
 
+        // Mono's WindowsFormsSynchronizationContext posts to the thread that first made one,
+        // so every form of the tests lives on this one UI thread.
+        private static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+        static FormHost()
+        {
+            Thread ui = new Thread(() =>
+            {
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (Action action in work.GetConsumingEnumerable())
+                    action();
+            });
+            ui.IsBackground = true;
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+        }
+
         public static void Run(Action<FormHost> script)
         {
             Exception error = null;
-            Thread ui = new Thread(() =>
+            using (ManualResetEventSlim done = new ManualResetEventSlim())
             {
-                try
+                work.Add(() =>
                 {
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-                    FormHost host = new FormHost();
-                    using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
-                    using (host.Form = new frmPtool())
+                    try
                     {
-                        timer.Tick += (s, e) => host.CloseMessageBoxes();
-                        timer.Start();
-                        host.Form.Show();
-                        script(host);
+                        FormHost host = new FormHost();
+                        using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
+                        using (host.Form = new frmPtool())
+                        {
+                            timer.Tick += (s, e) => host.CloseMessageBoxes();
+                            timer.Start();
+                            host.Form.Show();
+                            script(host);
+                        }
                     }
-                }
-                catch (Exception ex) { error = ex; }
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            ui.Join();
+                    catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
         }

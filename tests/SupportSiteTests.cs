@@ -1,0 +1,80 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PhotosTool.Tests
+{
+    public class SupportSiteTests
+    {
+        // Loads the form with web requests sent through the given proxy and returns once the
+        // update check has written its answer into llblSite.
+        private static void Load(int proxyPort, Action<FormHost> check)
+        {
+            WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + proxyPort);
+            FormHost.Run(host =>
+            {
+                LinkLabel site = host.Find<LinkLabel>("llblSite");
+                host.WaitFor(() => site.Text.Contains("最新版本") || site.Text.EndsWith("查询最新版本失败！"));
+                check(host);
+            });
+        }
+
+        [Fact]
+        public void Start_ShowsNewerVersionAndTextAdsFromSupportSite()
+        {
+            string stub = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(stub, "stubs", "support_site.py")))
+                stub = Path.GetDirectoryName(stub.TrimEnd(Path.DirectorySeparatorChar));
+            ProcessStartInfo start = new ProcessStartInfo("python3", Path.Combine(stub, "stubs", "support_site.py") + " 0");
+            start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;
+            start.RedirectStandardError = true;
+            using (Process server = Process.Start(start))
+            {
+                try
+                {
+                    Load(int.Parse(server.StandardOutput.ReadLine()), host =>
+                    {
+                        LinkLabel site = host.Find<LinkLabel>("llblSite");
+                        Assert.EndsWith("(最新版本V1.1)", site.Text);
+                        Assert.Equal(2, site.Links.Count);
+                        Assert.Equal("改进建议", site.Text.Substring(site.Links[0].Start, site.Links[0].Length));
+                        Assert.Equal("V1.1", site.Text.Substring(site.Links[1].Start, site.Links[1].Length));
+                        Assert.Equal("http://support.example/download/PhotoTool.zip", site.Links[1].LinkData);
+
+                        LinkLabel ads = host.Find<LinkLabel>("llblTextAd");
+                        Assert.Equal("数码相机选购指南 照片冲印八折 ", ads.Text);
+                        Assert.Equal(2, ads.Links.Count);
+                        Assert.Equal("照片冲印八折", ads.Text.Substring(ads.Links[1].Start, ads.Links[1].Length));
+                        Assert.Equal("http://support.example/ad/camera.html", ads.Links[0].LinkData);
+                        Assert.Equal("http://support.example/ad/print.html", ads.Links[1].LinkData);
+                    });
+                }
+                finally
+                {
+                    server.Kill();
+                }
+            }
+        }
+
+        [Fact]
+        public void Start_WithoutSupportSiteSaysCheckFailed()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+
+            Load(port, host =>
+            {
+                LinkLabel site = host.Find<LinkLabel>("llblSite");
+                Assert.Equal("改进建议 查询最新版本失败！", site.Text);
+                Assert.Single(site.Links);
+            });
+        }
+    }
+}

@@ -13,11 +13,13 @@ namespace PhotosTool.Tests
         private readonly string root = Path.Combine(Path.GetTempPath(), "ptool-" + Guid.NewGuid().ToString("N"));
         private readonly string source;
         private readonly string dest;
+        private readonly string dayFolder; // where the dated photo lands in the default tree style
 
         public SortTests()
         {
             source = Path.Combine(root, "source");
             dest = Path.Combine(root, "dest");
+            dayFolder = Path.Combine(dest, "2008", "07", "2008_07_15");
             Directory.CreateDirectory(source);
             Directory.CreateDirectory(dest);
         }
@@ -61,18 +63,17 @@ namespace PhotosTool.Tests
         [InlineData(false)]
         public void Sort_NameClashRenamesOrReplaces(bool rename)
         {
-            string target = Path.Combine(dest, "2008", "07", "2008_07_15");
-            Directory.CreateDirectory(target);
-            File.WriteAllText(Path.Combine(target, "a.jpg"), "older");
+            Directory.CreateDirectory(dayFolder);
+            File.WriteAllText(Path.Combine(dayFolder, "a.jpg"), "older");
             Photo("dated.jpg", Path.Combine(source, "a.jpg"));
 
             Sort(source, dest, host => host.Find<RadioButton>(rename ? "rbtRename" : "rbtReplace").Checked = true);
 
             Assert.False(File.Exists(Path.Combine(source, "a.jpg")));
-            Assert.Equal(rename, File.Exists(Path.Combine(target, "a (2).jpg")));
-            Assert.Equal(Data("dated.jpg"), File.ReadAllBytes(Path.Combine(target, rename ? "a (2).jpg" : "a.jpg")));
+            Assert.Equal(rename, File.Exists(Path.Combine(dayFolder, "a (2).jpg")));
+            Assert.Equal(Data("dated.jpg"), File.ReadAllBytes(Path.Combine(dayFolder, rename ? "a (2).jpg" : "a.jpg")));
             if (rename)
-                Assert.Equal("older", File.ReadAllText(Path.Combine(target, "a.jpg")));
+                Assert.Equal("older", File.ReadAllText(Path.Combine(dayFolder, "a.jpg")));
         }
 
         [Fact]
@@ -83,7 +84,7 @@ namespace PhotosTool.Tests
             Sort(source, dest, host => host.Find<RadioButton>("rbtCopy").Checked = true);
 
             Assert.True(File.Exists(Path.Combine(source, "a.jpg")));
-            Assert.True(File.Exists(Path.Combine(dest, "2008", "07", "2008_07_15", "a.jpg")));
+            Assert.True(File.Exists(Path.Combine(dayFolder, "a.jpg")));
         }
 
         [Fact]
@@ -94,9 +95,9 @@ namespace PhotosTool.Tests
 
             Sort(source, dest, host => host.Find<CheckBox>("chkSub").Checked = false);
 
-            Assert.True(File.Exists(Path.Combine(dest, "2008", "07", "2008_07_15", "a.jpg")));
+            Assert.True(File.Exists(Path.Combine(dayFolder, "a.jpg")));
             Assert.True(File.Exists(Path.Combine(source, "sub", "b.jpg")));
-            Assert.False(File.Exists(Path.Combine(dest, "2008", "07", "2008_07_15", "b.jpg")));
+            Assert.False(File.Exists(Path.Combine(dayFolder, "b.jpg")));
         }
 
         [Theory]

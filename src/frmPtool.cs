@@ -236,7 +236,7 @@ namespace PhotosTool
 
         private void llbl_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string target = e.Link.LinkData.ToString();
+            string target = e.Link.LinkData?.ToString();
             if (target != null && (target.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || target.StartsWith("https://", StringComparison.OrdinalIgnoreCase))) 
                 System.Diagnostics.Process.Start(target);
         }
@@ -273,15 +273,23 @@ namespace PhotosTool
 
             XmlDocument oXML = new XmlDocument();
             oXML.XmlResolver = null;
-            oXML.LoadXml(e.Result.ToString());
+            try
+            {
+                oXML.LoadXml(e.Result.ToString());
+            }
+            catch (XmlException)
+            {
+                llblSite.Text = llblSite.Text + " 查询最新版本失败！";
+                return;
+            }
 
-            string temp = oXML["PhotoTool"]["new"]["version"].InnerText;
+            string temp = oXML["PhotoTool"]?["new"]?["version"]?.InnerText;
             if (temp != null && temp != Ver)
             {
                 llblSite.Links.Clear();
                 llblSite.Text = "改进建议 当前版本V" + Ver + "(最新版本V" + temp + ")";
                 llblSite.Links.Add(0, 4, "http://support.example/catalog.asp?cate=7&from=PhotoTool&Ver=" + this.Ver);
-                if (oXML["PhotoTool"]["new"]["url"].InnerText != "")
+                if (!string.IsNullOrEmpty(oXML["PhotoTool"]["new"]["url"]?.InnerText))
                 {
                     llblSite.Links.Add(llblSite.Text.LastIndexOf("V"), temp.Length + 1, oXML["PhotoTool"]["new"]["url"].InnerText);
                 }
@@ -292,34 +300,34 @@ namespace PhotosTool
                 llblSite.Links[1].Description = "点此前往支持网站下载最新版本";
                 llblSite.ForeColor = System.Drawing.Color.Red;
             }
-            temp = oXML["PhotoTool"]["pagead"]["url"].InnerText;
+            temp = oXML["PhotoTool"]?["pagead"]?["url"]?.InnerText ?? "";
             if (temp != "")
             {
                 wbAD.Navigate(temp, false);
             }
             //重设窗口大小
-            temp = oXML["PhotoTool"]["pagead"]["height"].InnerText;
+            temp = oXML["PhotoTool"]?["pagead"]?["height"]?.InnerText ?? "";
             if (temp != "")
             {
                 this.intPageHeight = int.Parse(temp);
             }
-            temp = oXML["PhotoTool"]["pagead"]["width"].InnerText;
+            temp = oXML["PhotoTool"]?["pagead"]?["width"]?.InnerText ?? "";
             if (temp != "")
             {
                 this.intPageWidth = int.Parse(temp);
             }
             
             //添加文字广告
-            int nodesCount = oXML["PhotoTool"]["textad"].ChildNodes.Count;
+            int nodesCount = oXML["PhotoTool"]?["textad"]?.ChildNodes.Count ?? 0;
             int adLength = 0;
             for (int i = 0; i < nodesCount; i++)
             {
-                temp = oXML["PhotoTool"]["textad"].ChildNodes[i]["text"].InnerText;
+                temp = oXML["PhotoTool"]["textad"].ChildNodes[i]["text"]?.InnerText ?? "";
                 if (temp != "")
                 {
                     adLength = llblTextAd.Text.Length;
                     llblTextAd.Text = llblTextAd.Text + temp + " ";
-                    llblTextAd.Links.Add(adLength, temp.Length, oXML["PhotoTool"]["textad"].ChildNodes[i]["url"].InnerText); ;
+                    llblTextAd.Links.Add(adLength, temp.Length, oXML["PhotoTool"]["textad"].ChildNodes[i]["url"]?.InnerText); ;
                 }
             }
         }

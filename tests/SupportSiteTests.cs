@@ -3,6 +3,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -59,6 +61,38 @@ namespace PhotosTool.Tests
                     server.Kill();
                 }
             }
+        }
+
+        // Answers the form's one feed request with the given page, as a site that is up but serves no feed would.
+        private static int Serve(string page)
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            new Thread(() =>
+            {
+                using (TcpClient client = listener.AcceptTcpClient())
+                using (NetworkStream stream = client.GetStream())
+                {
+                    StreamReader request = new StreamReader(stream, Encoding.ASCII);
+                    while (request.ReadLine() != "") { }
+                    byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + page.Length + "\r\n\r\n" + page);
+                    stream.Write(answer, 0, answer.Length);
+                }
+                listener.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)listener.LocalEndpoint).Port;
+        }
+
+        [Theory]
+        [InlineData("<html><body>502 Bad Gateway<hr></body></html>", "改进建议 查询最新版本失败！", "")]
+        [InlineData("<PhotoTool><new><version>1.1</version></new><textad><ad><text>Cameras</text></ad></textad></PhotoTool>", "(最新版本V1.1)", "Cameras ")]
+        public void Start_WithErrorPageOrPartFeedShowsWhatItCanRead(string feed, string siteEnd, string ads)
+        {
+            Load(Serve(feed), host =>
+            {
+                Assert.EndsWith(siteEnd, host.Find<LinkLabel>("llblSite").Text);
+                Assert.Equal(ads, host.Find<LinkLabel>("llblTextAd").Text);
+            });
         }
 
         [Fact]

@@ -187,6 +187,8 @@ namespace PhotosTool
                         }
                         else
                         { 
+                            if (string.Equals(Path.GetFullPath(destpath + "\\" + fn), oFile.FullName, StringComparison.OrdinalIgnoreCase))
+                                continue;   //照片已在目标位置，不能删除
                             System.IO.File.Delete(destpath + "\\" + fn); 
                             destpath = destpath + "\\" + fn; 
                         }

@@ -100,6 +100,17 @@ namespace PhotosTool.Tests
             Assert.False(File.Exists(Path.Combine(dayFolder, "b.jpg")));
         }
 
+        [Fact]
+        public void Sort_ReplaceKeepsPhotoAlreadyInPlace()
+        {
+            Photo("dated.jpg", Path.Combine(dayFolder, "a.jpg"));
+
+            List<string> messages = Sort(Path.Combine(dest, "2008"), dest);
+
+            Assert.Equal(new[] { Done }, messages);
+            Assert.Equal(Data("dated.jpg"), File.ReadAllBytes(Path.Combine(dayFolder, "a.jpg")));
+        }
+
         [Theory]
         [InlineData("missing", "dest", "指定的原文件夹不存在！\n\n请重新指定")]
         [InlineData("source", "missing", "指定的目标文件夹不存在！\n\n请重新指定")]

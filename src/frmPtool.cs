@@ -56,7 +56,7 @@ namespace PhotosTool
                 txtD.SelectAll();
                 return;
             }
-            if (txtD.Text.StartsWith(txtS.Text))
+            if ((txtD.Text.TrimEnd('\\', '/') + Path.DirectorySeparatorChar).StartsWith(txtS.Text.TrimEnd('\\', '/') + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
             {
                 System.Windows.Forms.MessageBox.Show("目标文件夹不能与源文件夹重复！\n\n请重新指定", this.Text);
                 txtD.SelectAll();
@@ -198,7 +198,7 @@ namespace PhotosTool
                         destpath = destpath + "\\" + fn;
                     }
 
-                    if (rbtMove.Checked && f.Substring(0, 3) == destpath.Substring(0, 3))
+                    if (rbtMove.Checked && f.Substring(0, 3) == destpath.Substring(0, 3) && string.Equals(Path.GetPathRoot(f), Path.GetPathRoot(destpath), StringComparison.OrdinalIgnoreCase))
                     { 
                         System.IO.Directory.Move(f, destpath);
                     }

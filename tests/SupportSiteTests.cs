@@ -74,7 +74,7 @@ namespace PhotosTool.Tests
                 using (NetworkStream stream = client.GetStream())
                 {
                     StreamReader request = new StreamReader(stream, Encoding.ASCII);
-                    while (request.ReadLine() != "") { }
+                    while (!string.IsNullOrEmpty(request.ReadLine())) { }
                     byte[] answer = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\nContent-Length: " + page.Length + "\r\n\r\n" + page);
                     stream.Write(answer, 0, answer.Length);
                 }

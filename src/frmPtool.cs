@@ -329,7 +329,7 @@ namespace PhotosTool
                 {
                     adLength = llblTextAd.Text.Length;
                     llblTextAd.Text = llblTextAd.Text + temp + " ";
-                    llblTextAd.Links.Add(adLength, temp.Length, oXML["PhotoTool"]["textad"].ChildNodes[i]["url"]?.InnerText); ;
+                    llblTextAd.Links.Add(adLength, temp.Length, oXML["PhotoTool"]["textad"].ChildNodes[i]["url"]?.InnerText);
                 }
             }
         }
